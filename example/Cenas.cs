@@ -110,6 +110,7 @@ public static class Cenas
         ee._canvasMoto = Obj("CanvasMoto", null, false);
         ee._subir = Botao("Subir", ee._canvasPlayer, ee.Subir, false);
         Botao("Descer", ee._canvasMoto, ee.Descer);
+        GameObject acoes = Obj("CanvasAcoes");
         Exibir_Dinheiro dinheiro = Dinheiro();
         Botao("Salvar", ee._canvasPlayer, dinheiro.Save);
 
@@ -148,7 +149,7 @@ public static class Cenas
         Dormir dormir = Obj("Cama", -10, 5).AddComponent<Dormir>();
         dormir.script = ceu;
         dormir.anim = dormir.gameObject.AddComponent<Animator>();
-        dormir.Btn = Botao("BotaoDormir", ee._canvasPlayer, dormir.Sono, false).gameObject;
+        dormir.Btn = Botao("BotaoDormir", acoes, dormir.Sono, false).gameObject;
 
         GameObject marcador = Obj("Marcador");
         MapMarker marker = marcador.AddComponent<MapMarker>();
@@ -158,7 +159,7 @@ public static class Cenas
         Entregas entregas = entrega.AddComponent<Entregas>();
         entregas.script = dinheiro;
         entregas._scrip = marker;
-        entregas.button_Acao = Botao("Entregar", ee._canvasPlayer, null, false);
+        entregas.button_Acao = Botao("Entregar", acoes, null, false);
         Transform[] destinos = { Obj("Destino1", 100, 40).transform, Obj("Destino2", -80, 120).transform, Obj("Destino3", 60, -150).transform };
         foreach (Trabalhos.Works tipo in Enum.GetValues(typeof(Trabalhos.Works)))
         {
@@ -167,8 +168,8 @@ public static class Cenas
             t.Destinos = destinos;
             t.Entrega = entrega;
             t._scriptMarker = marker;
-            t.contrato = Obj("Contrato" + tipo, ee._canvasPlayer, false);
-            t.olhoGrande = Obj("OlhoGrande" + tipo, ee._canvasPlayer, false);
+            t.contrato = Obj("Contrato" + tipo, acoes, false);
+            t.olhoGrande = Obj("OlhoGrande" + tipo, acoes, false);
             t.button_Acao = Botao("Aceitar" + tipo, t.contrato, null);
         }
 
@@ -178,16 +179,16 @@ public static class Cenas
         deposito.porta = Obj("PortaDeposito", -20, 0).transform;
         deposito.quantoCobrar = 100;
         deposito.script = dinheiro;
-        deposito.BtnPago = Botao("BotaoPago", ee._canvasPlayer, deposito.AbrirFecharPorta, false).gameObject;
+        deposito.BtnPago = Botao("BotaoPago", acoes, deposito.AbrirFecharPorta, false).gameObject;
         deposito.colliderPago = Obj("ColliderPago", -20, 1).GetComponent<Collider>();
         DoorDepositoFree free = Obj("DepositoFree", -20, -2).AddComponent<DoorDepositoFree>();
-        free.BtnFree = Botao("BotaoFree", ee._canvasPlayer, deposito.OpenFree, false).gameObject;
+        free.BtnFree = Botao("BotaoFree", acoes, deposito.OpenFree, false).gameObject;
 
         DoorGaragem garagem = Obj("Garagem", 0, -20).AddComponent<DoorGaragem>();
         garagem.openDoor = Obj("GaragemAberta", 0, -16).transform;
         garagem.closeDoor = Obj("GaragemFechada", 0, -20).transform;
         garagem.porta = Obj("PortaGaragem", 0, -20).transform;
-        Obj("ColliderGaragem", 0, -21).AddComponent<ColliderGarage>()._button = Botao("BotaoGaragem", ee._canvasPlayer, ee.Restart, false).gameObject;
+        Obj("ColliderGaragem", 0, -21).AddComponent<ColliderGarage>()._button = Botao("BotaoGaragem", acoes, ee.Restart, false).gameObject;
 
         GameObject oficinaObj = Obj("Oficina", 40, 40);
         AtivarOficina ativar = oficinaObj.AddComponent<AtivarOficina>();
