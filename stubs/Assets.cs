@@ -65,10 +65,7 @@ namespace GoogleMobileAds.Api
 {
     public class AdRequest { }
 
-    public class AdFailedToLoadEventArgs : EventArgs
-    {
-        public string Message;
-    }
+    public class AdFailedToLoadEventArgs : EventArgs { }
 
     public class CustomNativeEventArgs : EventArgs { }
 }

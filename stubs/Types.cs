@@ -204,7 +204,6 @@ namespace UnityEngine
     {
         public Collider collider;
         public Collision(Collider collider) { this.collider = collider; }
-        public GameObject gameObject { get { return collider.gameObject; } }
     }
 
     /// <summary>Moves its object; the ground is the plane y = 0.</summary>

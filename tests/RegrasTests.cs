@@ -38,6 +38,7 @@ public class RegrasTests : Partida
             Assert.Equal(fichas[i], casino.fichas);
             Assert.Equal(dinheiro[i], save.valorDinheiro);
         }
+        Assert.Contains("2080", System.IO.File.ReadAllText(pasta + "/save.json"));
         Jogar("wait 0.1\nclick Play\nwait 0.1");
         Assert.False(casino.rodar);
         Assert.True(Ativo("Assistir"));
@@ -78,6 +79,36 @@ public class RegrasTests : Partida
             Assert.Equal(Color.green, marcha.color);
             Jogar("send ControleMoto BikeAccelForward 0");
         }
+    }
+
+    [Fact]
+    public void SticksTiltAndLookAxesDriveTheBikeAndItsCamera()
+    {
+        EntrarNoJogo();
+        Montar();
+        BikeControl bike = C<BikeControl>("0(Clone)");
+        Transform camera = bike.bikeSetting.bikeCamera;
+        Quaternion olhar = camera.localRotation;
+        Jogar("send ControleMoto Acel_true\naxis moveV -1\nwait 0.1");
+        Assert.Equal(1, bike.accelFwd);
+        Assert.True(bike.corte);
+        Assert.Equal(bike.bikeSetting.maxRPM, bike.motorRPM);
+        Jogar("axis moveV -0.5\nsend ControleMoto Move_true\naxis hor 0.5\naxis ver -1\nwait 0.1");
+        Assert.False(bike.corte);
+        Assert.Equal(0.5f, bike.steerAmount);
+        Assert.True(bike.shift);
+        Jogar("send ControleMoto Move_Inclinacao\naxis H -0.25\nwait 0.1");
+        Assert.Equal(-0.25f, bike.steerAmount);
+        Assert.False(C<BikeCamera>("ControleMoto").move_analogico);
+
+        Jogar("send ControleMoto BikeContorl true\naxis XX 5\naxis YY 5\nwait 0.1");
+        Assert.NotEqual(olhar, camera.localRotation);
+        Jogar("send ControleMoto BikeContorl false\nwait 0.1");
+        Assert.Equal(olhar, camera.localRotation);
+        Jogar("send ControleMoto Zoom\nwait 0.1");
+        Assert.Equal(new Vector3(0, 1, -2), camera.localPosition);
+        Jogar("send ControleMoto Zoom\nwait 0.1");
+        Assert.Equal(new Vector3(0, 2, -4), camera.localPosition);
     }
 
     [Fact]
