@@ -46,11 +46,10 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            GameObject source = original as GameObject ?? ((Component)(Object)original).gameObject;
-            GameObject copy = Cloner.Clone(source);
+            GameObject copy = Cloner.Clone(original as GameObject);
             copy.transform.position = position;
             copy.transform.rotation = rotation;
-            return original is GameObject ? copy as T : copy.GetComponent(original.GetType()) as T;
+            return copy as T;
         }
     }
 
