@@ -82,7 +82,7 @@ public class BikeCamera : MonoBehaviour {
 	}
 
 	void Controlar(){
-		target = GameObject.FindGameObjectWithTag ("Moto").transform;
+		target = GameObject.FindGameObjectWithTag ("Moto")?.transform;
 		if (!target)
 			return;
 		bikeScript = target.GetComponent<BikeControl>();

@@ -6,9 +6,11 @@ using UnityEngine;
 public class Otimizacao_Collider : MonoBehaviour
 {
     public Behaviour[] objetos;
+    int dentro;
 
     private void OnTriggerEnter(Collider other)
     {
+        dentro++;
         for (int I = 0; I < objetos.Length; I++)
         {
             objetos[I].enabled = true;
@@ -17,10 +19,11 @@ public class Otimizacao_Collider : MonoBehaviour
 
     private void OnTriggerExit(Collider other)
     {
-        // Any collider leaving switches them off, even if another collider is still inside.
+        // They switch off when the last collider inside leaves.
+        dentro--;
         for (int I = 0; I < objetos.Length; I++)
         {
-            objetos[I].enabled = false;
+            objetos[I].enabled = dentro > 0;
         }
     }
 }

@@ -206,18 +206,19 @@ namespace UnityEngine
         public Collision(Collider collider) { this.collider = collider; }
     }
 
-    /// <summary>Moves its object; the ground is the plane y = 0.</summary>
+    /// <summary>Moves its object; the ground is the plane y = ground (0 unless set).</summary>
     public class CharacterController : Collider
     {
         public Vector3 velocity;
         public bool isGrounded;
+        public float ground;
 
         public void Move(Vector3 motion)
         {
             Vector3 start = transform.position;
             Vector3 end = start + motion;
-            isGrounded = end.y <= 0;
-            if (isGrounded) end.y = 0;
+            isGrounded = end.y <= ground;
+            if (isGrounded) end.y = ground;
             transform.position = end;
             velocity = (end - start) / Time.deltaTime;
         }

@@ -270,7 +270,9 @@ public class JogoTests : Partida
         Assert.True(Ativo("BotaoGaragem"));
         Jogar("enter Player ZonaOtimizacao");
         Assert.True(C<AudioSource>("Radio").enabled);
-        Jogar("leave Player ZonaOtimizacao");
+        Jogar("enter 0(Clone) ZonaOtimizacao\nleave Player ZonaOtimizacao");
+        Assert.True(C<AudioSource>("Radio").enabled);
+        Jogar("leave 0(Clone) ZonaOtimizacao");
         Assert.False(C<AudioSource>("Radio").enabled);
     }
 

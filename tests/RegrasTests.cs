@@ -134,6 +134,11 @@ public class RegrasTests : Partida
         Jogar("put Player 2 6 0\nwait 2");
         Assert.Equal(100 - 6 * vida.DanoPorMetro, vida.VidaAtual, 0);
         Assert.Equal(vida.VidaAtual / 100, C<Image>("BarraVida").fillAmount, 3);
+
+        float antes = vida.VidaAtual;
+        C<CharacterController>("Player").ground = -10;
+        Jogar("put Player 2 -10 0\nwait 1\nput Player 2 -8 0\nwait 2");
+        Assert.Equal(antes, vida.VidaAtual);
     }
 
     [Fact]
