@@ -92,45 +92,45 @@ public class Oficina : MonoBehaviour
         {
             case Rigth.Normal:
 
-                GameObject[] NL = _BikeScript.bikeRetrovisores.Retrovisores_Normal_Rigth;
+                GameObject[] NR = _BikeScript.bikeRetrovisores.Retrovisores_Normal_Rigth;
 
-                for (int I = 0; I < NL.Length; I++)
+                for (int I = 0; I < NR.Length; I++)
                 {
-                    NL[I].SetActive(false);
+                    NR[I].SetActive(false);
                 }
 
-                if (r < NL.Length - 1)
+                if (r < NR.Length - 1)
                 {
                     r++;
                 }
-                else if (r >= NL.Length - 1)
+                else if (r >= NR.Length - 1)
                 {
                     r = 0;
                 }
                 indiceR = r;
-                NL[r].SetActive(true);
+                NR[r].SetActive(true);
                 break;
 
             case Rigth.Dobrado:
 
-                GameObject[] DL = _BikeScript.bikeRetrovisores.Retrovisores_Dobrado_Rigth;
+                GameObject[] DR = _BikeScript.bikeRetrovisores.Retrovisores_Dobrado_Rigth;
 
-                for (int I = 0; I < DL.Length; I++)
+                for (int I = 0; I < DR.Length; I++)
                 {
-                    DL[I].SetActive(false);
+                    DR[I].SetActive(false);
                 }
 
-                if (r < DL.Length - 1)
+                if (r < DR.Length - 1)
                 {
                     r++;
                 }
-                else if (r >= DL.Length - 1)
+                else if (r >= DR.Length - 1)
                 {
                     r = 0;
                 }
 
                 indiceR = r;
-                DL[r].SetActive(true);
+                DR[r].SetActive(true);
                 break;
 
         }
