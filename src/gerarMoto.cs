@@ -19,9 +19,8 @@ public class gerarMoto : MonoBehaviour {
         i = script._motoAtual;
 
         //Instancia a moto de acordo com a var i
-        string teste = string.Empty + i;
         // The prefab name is the _motoAtual number as text, e.g. 2 loads "2" from Resources.
-        motoAinstanciar = (GameObject)Resources.Load(teste, typeof(GameObject)) as GameObject;
+        motoAinstanciar = Resources.Load(i.ToString(), typeof(GameObject)) as GameObject;
         Instantiate(motoAinstanciar, _pivot.transform.position, _pivot.transform.rotation);
     }
 
