@@ -47,7 +47,7 @@ public class Concessionaria : MonoBehaviour
         _motos[indice].SetActive(true);
         _script._cenaGame = false;
         // "f2" gives two decimals, so 1500 shows as "1500.00" with a culture-dependent separator.
-        _valor.text = string.Empty + _valores[indice].valor.ToString("f2");
+        _valor.text = _valores[indice].valor.ToString("f2");
     }
 
     public void Save()
@@ -104,7 +104,7 @@ public class Concessionaria : MonoBehaviour
             _script._motoAtual = indice;
             _script.Save();
             Save();
-            _valor.text = string.Empty + _valores[indice].valor.ToString("f2");
+            _valor.text = _valores[indice].valor.ToString("f2");
         }
     }
     public void Usar()
@@ -119,14 +119,14 @@ public class Concessionaria : MonoBehaviour
         _motos[indice].SetActive(false);
         indice--;
         _motos[indice].SetActive(true);
-        _valor.text = string.Empty + _valores[indice].valor.ToString("f2");
+        _valor.text = _valores[indice].valor.ToString("f2");
     }
     public void Proximo()
     {
         _motos[indice].SetActive(false);
         indice++;
         _motos[indice].SetActive(true);
-        _valor.text = string.Empty + _valores[indice].valor.ToString("f2");
+        _valor.text = _valores[indice].valor.ToString("f2");
     }
 
     private void Update()

@@ -17,7 +17,7 @@ public class Exibir_Dinheiro : MonoBehaviour {
         grana = script.valorDinheiro;
 
         // The opening text uses the currency format "C", while later updates use plain "f2".
-        Dinheiro_Text.text = string.Empty + script.valorDinheiro.ToString("C");
+        Dinheiro_Text.text = script.valorDinheiro.ToString("C");
 
         valorAtual = grana;
         valorDiferente = script.valorDinheiro;
@@ -35,7 +35,7 @@ public class Exibir_Dinheiro : MonoBehaviour {
             Diferenca_Text.color = Color.red;
             Diferenca_Text.enabled = true;
             Diferenca_Text.text = "-" + valorAtual.ToString("f2");
-            Dinheiro_Text.text = string.Empty + script.valorDinheiro.ToString("f2");
+            Dinheiro_Text.text = script.valorDinheiro.ToString("f2");
             grana = script.valorDinheiro;
             // Each change schedules its own Desable, so an earlier pending one can hide a newer
             // delta before its two seconds are up.
@@ -53,7 +53,7 @@ public class Exibir_Dinheiro : MonoBehaviour {
             Diferenca_Text.enabled = true;
             Diferenca_Text.text = "+" + valorAtual.ToString("f2");
 
-            Dinheiro_Text.text = string.Empty + script.valorDinheiro.ToString("f2");
+            Dinheiro_Text.text = script.valorDinheiro.ToString("f2");
             grana = script.valorDinheiro;
             Invoke("Desable", 2f);
         }
