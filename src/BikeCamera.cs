@@ -251,18 +251,18 @@ public class BikeCamera : MonoBehaviour {
 		// Money is turned into litres at 4.29 per litre; paying 42.90 gives 10 litres, which
 		// lowers the fuel value by 10.
 		litros = valor / 4.29f;
-		float _mg = _quantGasolina;
-		_mg -= litros;
+		float gasolinaDepois = _quantGasolina;
+		gasolinaDepois -= litros;
 		// Refuelling lowers the value, so -60 is the full mark and -65 the limit a single purchase
 		// may reach.
-		if (script_Dinheiro.script.valorDinheiro >= valor && _quantGasolina > -60 && _mg > -65) {
+		if (script_Dinheiro.script.valorDinheiro >= valor && _quantGasolina > -60 && gasolinaDepois > -65) {
 			Abastecer ();
 			_erros.text = string.Empty;
 		} else if (script_Dinheiro.script.valorDinheiro < valor) {
 			_erros.text = "Dinheiro Insuficiente!";
 		} else if (_quantGasolina <= -60) {
 			_erros.text = "Tanque Cheio Patrao!";
-		} else if (_mg < -65) {
+		} else if (gasolinaDepois < -65) {
 			_erros.text = "Muitos Litros para Tanque!" ;
 		}
 	}
