@@ -40,7 +40,7 @@ public class Trabalhos : MonoBehaviour {
         
         // Random.Range with ints excludes the upper bound, so with 4 destinations the index is 0
         // to 3; an empty Destinos array gives 0 and the lookup below throws.
-        int entregas = Random.Range(0, Destinos.Length);
+        int destino = Random.Range(0, Destinos.Length);
         // The marker is switched on before the switch, so it is active even if workType matches no
         // case.
         _scriptMarker.isActive = true;
@@ -52,7 +52,7 @@ public class Trabalhos : MonoBehaviour {
                 Script.TipoDoItem = Entregas.TIPO.Pizzaria;
                 contrato.SetActive(false);
                 Script.entregando = true;
-                Entrega.transform.position = Destinos[entregas].position;
+                Entrega.transform.position = Destinos[destino].position;
                 break;
 
             case Works.Agua:
@@ -60,21 +60,21 @@ public class Trabalhos : MonoBehaviour {
                 Script.TipoDoItem = Entregas.TIPO.Agua;
                 contrato.SetActive(false);
                 Script.entregando = true;
-                Entrega.transform.position = Destinos[entregas].position;
+                Entrega.transform.position = Destinos[destino].position;
                 break;
             case Works.Gas:
                 Entrega.SetActive(true);
                 Script.TipoDoItem = Entregas.TIPO.Gas;
                 contrato.SetActive(false);
                 Script.entregando = true;
-                Entrega.transform.position = Destinos[entregas].position;
+                Entrega.transform.position = Destinos[destino].position;
                 break;
             case Works.Farmacia:
                 Entrega.SetActive(true);
                 Script.TipoDoItem = Entregas.TIPO.Farmacia;
                 contrato.SetActive(false);
                 Script.entregando = true;
-                Entrega.transform.position = Destinos[entregas].position;
+                Entrega.transform.position = Destinos[destino].position;
                 break;
         }
 
