@@ -99,14 +99,12 @@ public class Vida_Player : MonoBehaviour
             // For example, a 6 m fall at 5 per metre costs 30 life.
             VidaAtual -= DanoPorMetro * DistanciaDeQueda;
             DistanciaDeQueda = 0f;
-            UltimaPosicaoEmY = Jogador.transform.position.y;
         }
 
         // A landing from less than AlturaQueda discards the accumulated distance.
         if (DistanciaDeQueda < AlturaQueda && controlador.isGrounded)
         {
             DistanciaDeQueda = 0f;
-            UltimaPosicaoEmY = Jogador.transform.position.y;
         }
     }
 
